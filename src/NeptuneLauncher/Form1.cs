@@ -413,6 +413,9 @@ namespace NeptuneLauncher
 
         private string GetLauncherOnlineConfigUrl()
         {
+            if (settings.OnlineConfigUrl != null)
+                return settings.OnlineConfigUrl;
+
             return "https://launcher.example/python/launcherConfig.json";
         }
 

@@ -1,0 +1,10 @@
+namespace NeptuneLauncher
+{
+    /// <summary>
+    /// What is read from an installed game.
+    /// </summary>
+    class GameData
+    {
+        public string CurrentVersion;
+    }
+}
