@@ -247,7 +247,7 @@ namespace NeptuneLauncher
             {
                 File.WriteAllBytes(newExeName, binary);
 
-                var startInfo = new System.Diagnostics.ProcessStartInfo(newExeName);
+                var startInfo = new System.Diagnostics.ProcessStartInfo(Path.GetFullPath(newExeName));
                 startInfo.WorkingDirectory = Directory.GetCurrentDirectory();
                 startInfo.UseShellExecute = false;
                 startInfo.Environment["update0"] = oldExeName;
