@@ -134,12 +134,13 @@ namespace NeptuneLauncher.Tests
         }
 
         /// <summary>
-        /// Opens the launcher's window from the game folder, as Launcher.Main does.
+        /// Opens the launcher's window from the game folder or the given folder, as Launcher.Main
+        /// does.
         /// </summary>
-        public Form1 Start()
+        public Form1 Start(string launcherFolder = null)
         {
             Form?.Dispose();
-            Directory.SetCurrentDirectory(GameFolder);
+            Directory.SetCurrentDirectory(launcherFolder ?? GameFolder);
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Form = new Form1();
             Form.Show();
