@@ -119,8 +119,9 @@ namespace NeptuneLauncher
             bool singleplayerOk = true;
             if (GameInstallation.Singleplayer.Installed && config.SpPatchVersion != settings.CurrentSpVersion)
             {
-                singleplayerOk = await DownloadPatchAsync(config.SpPatchDownloadUrl, GameInstallation.Singleplayer, (config.MinRequiredSpPatchVersion > settings.CurrentSpVersion ? true : false));
-                if (singleplayerOk)
+                bool? singleplayerPatched = await DownloadPatchAsync(config.SpPatchDownloadUrl, GameInstallation.Singleplayer, (config.MinRequiredSpPatchVersion > settings.CurrentSpVersion ? true : false));
+                singleplayerOk = singleplayerPatched != false;
+                if (singleplayerPatched == true)
                 {
                     settings.CurrentSpVersion = config.SpPatchVersion;
                     info.UpdateVersionStr();
@@ -131,8 +132,9 @@ namespace NeptuneLauncher
             bool multiplayerOk = true;
             if (GameInstallation.Multiplayer.Installed && config.MpPatchVersion != settings.CurrentMpVersion)
             {
-                multiplayerOk = await DownloadPatchAsync(config.MpPatchDownloadUrl, GameInstallation.Multiplayer, (config.MinRequiredMpPatchVersion > settings.CurrentMpVersion ? true : false));
-                if (multiplayerOk)
+                bool? multiplayerPatched = await DownloadPatchAsync(config.MpPatchDownloadUrl, GameInstallation.Multiplayer, (config.MinRequiredMpPatchVersion > settings.CurrentMpVersion ? true : false));
+                multiplayerOk = multiplayerPatched != false;
+                if (multiplayerPatched == true)
                 {
                     settings.CurrentMpVersion = config.MpPatchVersion;
                     info.UpdateVersionStr();
@@ -261,7 +263,11 @@ namespace NeptuneLauncher
             return !forced;
         }
 
-        private async Task<bool> DownloadPatchAsync(string downloadUrl, GameInstallation forGame, bool forced)
+        /// <summary>
+        /// True when the patch is installed; null when an optional patch is declined or can't be
+        /// fetched, so the game stays playable at its installed version; false otherwise.
+        /// </summary>
+        private async Task<bool?> DownloadPatchAsync(string downloadUrl, GameInstallation forGame, bool forced)
         {
             if (!forced)
             {
@@ -271,10 +277,10 @@ namespace NeptuneLauncher
                        MessageBoxIcon.Question);
 
                 if (result != DialogResult.Yes)
-                    return true;
+                    return null;
             }
 
-            bool defaultResult = !forced;
+            bool? defaultResult = forced ? false : null;
             info.SetStatus("Updating " + forGame.Info.Name.ToLowerInvariant() + "...", StatusType.Working);
             
             // Download the patch

@@ -33,6 +33,12 @@ namespace NeptuneLauncher.Tests
         /// </summary>
         public Action<string> OnRequest;
         public Form1 Form;
+        /// <summary>
+        /// The titles of the message boxes answered by <see cref="AnswerBoxes"/>, in order.
+        /// </summary>
+        public readonly List<string> BoxTitles = new List<string>();
+
+        private readonly System.Windows.Forms.Timer boxTimer = new System.Windows.Forms.Timer { Interval = 50 };
 
         private readonly HttpListener listener = new HttpListener();
         private readonly string originalFolder = Directory.GetCurrentDirectory();
@@ -87,9 +93,10 @@ namespace NeptuneLauncher.Tests
         }
 
         /// <summary>
-        /// An online configuration whose patches are required, with the hostname remaps a=b, c=d.
+        /// An online configuration whose patches are required unless told otherwise, with the
+        /// hostname remaps a=b, c=d.
         /// </summary>
-        public void ServeConfig(int mpVersion, int spVersion, bool backendOnline = true, int launcherVersion = 10)
+        public void ServeConfig(int mpVersion, int spVersion, bool backendOnline = true, int launcherVersion = 10, bool patchesRequired = true)
         {
             ServeText("launcherConfig.json", JsonConvert.SerializeObject(new
             {
@@ -97,10 +104,10 @@ namespace NeptuneLauncher.Tests
                 MinRequiredLauncherVersion = launcherVersion,
                 LauncherDownloadUrl = ServerUrl + "new.exe",
                 SpPatchVersion = spVersion,
-                MinRequiredSpPatchVersion = spVersion,
+                MinRequiredSpPatchVersion = patchesRequired ? spVersion : 0,
                 SpPatchDownloadUrl = ServerUrl + "sp.zip",
                 MpPatchVersion = mpVersion,
-                MinRequiredMpPatchVersion = mpVersion,
+                MinRequiredMpPatchVersion = patchesRequired ? mpVersion : 0,
                 MpPatchDownloadUrl = ServerUrl + "mp.zip",
                 HostnameRemaps = new Dictionary<string, string> { ["a"] = "b", ["c"] = "d" },
                 DiscordLink = "https://discord.example/neptune",
@@ -147,6 +154,23 @@ namespace NeptuneLauncher.Tests
             return Form;
         }
 
+        /// <summary>
+        /// Answers each message box as it opens: Yes where its title is one of the given ones,
+        /// else No.
+        /// </summary>
+        public void AnswerBoxes(params string[] yesTitles)
+        {
+            boxTimer.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form != Form).ToList())
+                {
+                    BoxTitles.Add(box.Text);
+                    box.DialogResult = yesTitles.Contains(box.Text) ? DialogResult.Yes : DialogResult.No;
+                }
+            };
+            boxTimer.Start();
+        }
+
         public T Control<T>(string name) where T : Control
         {
             return (T)Form.Controls.Find(name, true).Single();
@@ -183,6 +207,7 @@ namespace NeptuneLauncher.Tests
 
         public void Dispose()
         {
+            boxTimer.Dispose();
             Form?.Dispose();
             SynchronizationContext.SetSynchronizationContext(originalContext);
             Directory.SetCurrentDirectory(originalFolder);

@@ -52,6 +52,29 @@ namespace NeptuneLauncher.Tests
             }
         }
 
+        [Fact]
+        public void StartUpKeepsTheInstalledVersionsWhenOptionalPatchesAreNotInstalled()
+        {
+            using (var run = new LauncherRun("moh.exe", "MoHMPGame.exe"))
+            {
+                // The singleplayer patch is accepted but can't be fetched; the multiplayer one is
+                // declined.
+                run.ServeConfig(mpVersion: 2, spVersion: 2, patchesRequired: false);
+                run.AnswerBoxes("Singleplayer update available");
+                run.Start();
+
+                Assert.True(run.PumpUntilStatus(Ready), run.Status);
+                Assert.Equal(new[] { "Singleplayer update available", "Multiplayer update available" }, run.BoxTitles);
+                Assert.Equal("#L10M0S0", run.Control<Label>("versionLabel2").Text);
+                Assert.True(run.Control<Button>("launchSpButton").Enabled);
+                Assert.True(run.Control<Button>("launchMpButton").Enabled);
+
+                Settings saved = run.ReloadSettings();
+                Assert.Equal(0, saved.CurrentMpVersion);
+                Assert.Equal(0, saved.CurrentSpVersion);
+            }
+        }
+
         [Theory]
         [InlineData(null, "Failed to fetch online configuration")]
         [InlineData("<html>Not the configuration</html>", "Failed to fetch online configuration")]
