@@ -45,9 +45,9 @@ namespace NeptuneLauncher
 
 		public override string ToString()
 		{
-			// Drops the single trailing space left by the last parameter.
+			// Leaves out the single trailing space left by the last parameter; the builder keeps it.
 			if (builder.Length > 0)
-				builder.Length -= 1;
+				return builder.ToString(0, builder.Length - 1);
 			return builder.ToString();
 		}
 	}

@@ -167,6 +167,17 @@ namespace NeptuneLauncher.Tests
             }
         }
 
+        [Fact]
+        public void CommandLineReadsTheSameEachTime()
+        {
+            var cmd = new CommandLineBuilder();
+            cmd.AddBoolParam("console", true);
+            cmd.AddStringParam("name", "Rook");
+
+            Assert.Equal("-console -name \"Rook\"", cmd.ToString());
+            Assert.Equal("-console -name \"Rook\"", cmd.ToString());
+        }
+
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
