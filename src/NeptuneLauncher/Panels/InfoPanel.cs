@@ -88,7 +88,7 @@ namespace NeptuneLauncher.Panels
                     break;
 
                 case LauncherMode.Test:
-                    LeftLabel.Text = "Development";
+                    LeftLabel.Text = "Test";
                     break;
 
                 case LauncherMode.Development:
