@@ -436,9 +436,9 @@ namespace NeptuneLauncher
         {
             if (box != null)
             {
-                Brush textBrush = new SolidBrush(textColor);
-                Brush borderBrush = new SolidBrush(borderColor);
-                Pen borderPen = new Pen(borderBrush);
+                using Brush textBrush = new SolidBrush(textColor);
+                using Brush borderBrush = new SolidBrush(borderColor);
+                using Pen borderPen = new Pen(borderBrush);
                 SizeF strSize = g.MeasureString(box.Text, box.Font);
                 Rectangle rect = new Rectangle(box.ClientRectangle.X,
                                                box.ClientRectangle.Y + (int)(strSize.Height / 2),
