@@ -177,7 +177,7 @@ namespace NeptuneLauncher
                 MultiplayerTokenData token = MultiplayerTokenData.GetInstance();
                 if (token != null && token.HasExpired())
                 {
-                    if (!MultiplayerTokenData.TryDelete())
+                    if (MultiplayerTokenData.TryDelete())
                         MessageBox.Show("Your Project Neptune Multiplayer login token has expired.\n\nYou will have to log in again.", "Notice", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 

@@ -194,6 +194,7 @@ namespace NeptuneLauncher.Tests
                     ExpiresAt = DateTimeOffset.UtcNow.AddHours(expired ? -1 : 1)
                 }));
                 run.ServeConfig(mpVersion: 0, spVersion: 0);
+                run.AnswerBoxes();
                 run.Start();
 
                 Assert.Equal("Hello Rook! [ID: 42]", run.Control<Label>("messageLabel").Text);
