@@ -102,8 +102,8 @@ namespace NeptuneLauncher
             // Update the launcher
             bool canContinue = true;
 
-            bool shouldUpdate = (config.LauncherVersion == 10 ? false : true);
-            bool shouldForceUpdate = (config.MinRequiredLauncherVersion > 10 ? true : false);
+            bool shouldUpdate = config.LauncherVersion != Constants.LAUNCHER_VERSION;
+            bool shouldForceUpdate = config.MinRequiredLauncherVersion > Constants.LAUNCHER_VERSION;
 
             if (shouldUpdate)
                 canContinue = await UpdateLauncherAsync(config.LauncherDownloadUrl, shouldForceUpdate);
@@ -119,7 +119,7 @@ namespace NeptuneLauncher
             bool singleplayerOk = true;
             if (GameInstallation.Singleplayer.Installed && config.SpPatchVersion != settings.CurrentSpVersion)
             {
-                bool? singleplayerPatched = await DownloadPatchAsync(config.SpPatchDownloadUrl, GameInstallation.Singleplayer, (config.MinRequiredSpPatchVersion > settings.CurrentSpVersion ? true : false));
+                bool? singleplayerPatched = await DownloadPatchAsync(config.SpPatchDownloadUrl, GameInstallation.Singleplayer, config.MinRequiredSpPatchVersion > settings.CurrentSpVersion);
                 singleplayerOk = singleplayerPatched != false;
                 if (singleplayerPatched == true)
                 {
@@ -132,7 +132,7 @@ namespace NeptuneLauncher
             bool multiplayerOk = true;
             if (GameInstallation.Multiplayer.Installed && config.MpPatchVersion != settings.CurrentMpVersion)
             {
-                bool? multiplayerPatched = await DownloadPatchAsync(config.MpPatchDownloadUrl, GameInstallation.Multiplayer, (config.MinRequiredMpPatchVersion > settings.CurrentMpVersion ? true : false));
+                bool? multiplayerPatched = await DownloadPatchAsync(config.MpPatchDownloadUrl, GameInstallation.Multiplayer, config.MinRequiredMpPatchVersion > settings.CurrentMpVersion);
                 multiplayerOk = multiplayerPatched != false;
                 if (multiplayerPatched == true)
                 {
