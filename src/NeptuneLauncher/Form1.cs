@@ -271,7 +271,7 @@ namespace NeptuneLauncher
         {
             if (!forced)
             {
-                DialogResult result = MessageBox.Show($"Would you like to download it now?",
+                DialogResult result = MessageBox.Show("Would you like to download it now?",
                        $"{forGame.Info.Name} update available",
                        MessageBoxButtons.YesNo,
                        MessageBoxIcon.Question);

@@ -33,7 +33,7 @@ namespace NeptuneLauncher.SP
                 var result = MessageBox.Show(
                     $"Current version: {data.CurrentVersion}" +
                     $"\nLatest version: {Game.Info.LatestVersion}" +
-                    $"\n\nWould you like to launch the updater instead?", "Singleplayer update available", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                    "\n\nWould you like to launch the updater instead?", "Singleplayer update available", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
 
                 if (result == DialogResult.Yes)
                 {
