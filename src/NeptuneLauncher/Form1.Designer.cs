@@ -109,7 +109,7 @@ namespace NeptuneLauncher
             this.joinDiscordLinkLabel.TabStop = true;
             this.joinDiscordLinkLabel.Text = "Join Discord";
             this.joinDiscordLinkLabel.Visible = false;
-            this.joinDiscordLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.JoinDisordClicked);
+            this.joinDiscordLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.JoinDiscordClicked);
             // 
             // launchMpButton
             // 

@@ -399,7 +399,7 @@ namespace NeptuneLauncher
             joinDiscordLinkLabel.Visible = !string.IsNullOrEmpty(link);
         }
 
-        private void JoinDisordClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void JoinDiscordClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             if (string.IsNullOrEmpty(settings.DiscordLink))
             {
