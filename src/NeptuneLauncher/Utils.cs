@@ -40,27 +40,27 @@ namespace NeptuneLauncher
 				foreach (var entry in archive.Entries)
 				{
 					// Resolve the current entry.
-					var baseDirectoryFullPath = Path.GetFullPath(Path.Combine(baseDirectoryPath, entry.FullName));
+					var entryFullPath = Path.GetFullPath(Path.Combine(baseDirectoryPath, entry.FullName));
 					// Rejects entries such as "../x" that resolve outside the destination; any
 					// rejection aborts the whole extraction, leaving earlier entries written.
-					if (!baseDirectoryFullPath.StartsWith(baseDirectoryPrefix, StringComparison.OrdinalIgnoreCase)) // Entry must stay inside the destination directory.
+					if (!entryFullPath.StartsWith(baseDirectoryPrefix, StringComparison.OrdinalIgnoreCase)) // Entry must stay inside the destination directory.
 						return false;
 					// Entry names ending in a separator resolve to an empty file name.
-					if (Path.GetFileName(baseDirectoryFullPath).Length == 0) // It's a directory.
+					if (Path.GetFileName(entryFullPath).Length == 0) // It's a directory.
 					{
 						if (entry.Length != 0) // Directory should have no content.
 							return false;
 						// Create the directory.
-						Directory.CreateDirectory(baseDirectoryFullPath);
+						Directory.CreateDirectory(entryFullPath);
 					}
 					else // It's a file.
 					{
 						// Make sure that the path is valid.
-						Directory.CreateDirectory(Path.GetDirectoryName(baseDirectoryFullPath));
+						Directory.CreateDirectory(Path.GetDirectoryName(entryFullPath));
 
 						// Extract the file if it doesn't exist or if rewriting is enabled.
-						if (rewriteFiles || !File.Exists(baseDirectoryFullPath))
-							entry.ExtractToFile(baseDirectoryFullPath, true); // Overwrite file if it exists.
+						if (rewriteFiles || !File.Exists(entryFullPath))
+							entry.ExtractToFile(entryFullPath, true); // Overwrite file if it exists.
 					}
 				}
 			}
